@@ -163,10 +163,9 @@ namespace DigitalSignVerifier
 
         private void buttonSignPDF_Click(object sender, EventArgs e)
         {
-            // Only a name ending in ".pdf", in any case, is rewritten: "report.PDF" becomes
-            // "report-Signed.pdf". Any other name is left unchanged, so the output path would
-            // equal the input path.
-            string documentFileNameWithoutExt = Regex.Replace(textBoxDocument.Text, @"\.pdf$", "-Signed.pdf", RegexOptions.IgnoreCase);
+            // A ".pdf" ending, in any case, is replaced: "report.PDF" becomes "report-Signed.pdf".
+            // Any other name gets "-Signed.pdf" added, so the output never overwrites the input.
+            string documentFileNameWithoutExt = Regex.Replace(textBoxDocument.Text, @"^(.*?)(\.pdf)?$", "$1-Signed.pdf", RegexOptions.IgnoreCase);
             string result = ServerSideSign.signDocument("digitalSign.PDFDigitalSign", textBoxCertificate.Text, textBoxPwd.Text, textBoxAlias.Text, textBoxDocument.Text, documentFileNameWithoutExt);
             // Blank or whitespace-only means success. Trim is called directly, so signDocument has
             // to return a string and not null.
@@ -219,9 +218,9 @@ namespace DigitalSignVerifier
 
         private void buttonSignXML_Click(object sender, EventArgs e)
         {
-            // Same rule as for PDF: "data.XML" becomes "data-Signed.xml". Any other name is passed
-            // through unchanged as the output path.
-            string documentFileNameWithoutExt = Regex.Replace(textBoxDocument.Text, @"\.xml$", "-Signed.xml", RegexOptions.IgnoreCase);
+            // Same rule as for PDF: "data.XML" becomes "data-Signed.xml", and any other name gets
+            // "-Signed.xml" added.
+            string documentFileNameWithoutExt = Regex.Replace(textBoxDocument.Text, @"^(.*?)(\.xml)?$", "$1-Signed.xml", RegexOptions.IgnoreCase);
             string result = ServerSideSign.signDocument("digitalSign.XMLDigitalSign", textBoxCertificate.Text, textBoxPwd.Text, textBoxAlias.Text, textBoxDocument.Text, documentFileNameWithoutExt);
             if (result.Trim().Equals(string.Empty))
             {

@@ -18,6 +18,12 @@ namespace DigitalSignVerifier.Tests
                 Assert.Equal("Result: OK", runner.Click("buttonSignPDF", document, FormRunner.Data("signer.p12")));
                 Assert.Equal("Result: OK", runner.Click("buttonVerifyPDFSignature", signed, FormRunner.Data("signer.crt")));
                 Assert.Equal("C=UY,O=Test Security,CN=Test CA\nCN=Test Signer", runner.Click("GetPDFButton", signed, ""));
+
+                string unnamed = Path.Combine(runner.Folder, "report");
+                File.Copy(document, unnamed);
+                Assert.Equal("Result: OK", runner.Click("buttonSignPDF", unnamed, FormRunner.Data("signer.p12")));
+                Assert.Equal(File.ReadAllBytes(document), File.ReadAllBytes(unnamed));
+                Assert.Equal("Result: OK", runner.Click("buttonVerifyPDFSignature", unnamed + "-Signed.pdf", FormRunner.Data("signer.crt")));
             }
         }
 

@@ -17,6 +17,11 @@ namespace DigitalSignVerifier.Tests
                 Assert.StartsWith(Xml.TrimEnd('\n').Replace("</order>", ""), File.ReadAllText(signed));
                 Assert.Equal("Result: OK", runner.Click("buttonVerifyXMLSignature", signed, FormRunner.Data("signer.crt")));
                 Assert.Equal("C=UY,O=Test Security,CN=Test CA\nCN=Test Signer", runner.Click("GetXMLButton", signed, ""));
+
+                string unnamed = runner.Write("order", Xml);
+                Assert.Equal("Result: OK", runner.Click("buttonSignXML", unnamed, FormRunner.Data("signer.p12")));
+                Assert.Equal(Xml, File.ReadAllText(unnamed));
+                Assert.Equal("Result: OK", runner.Click("buttonVerifyXMLSignature", unnamed + "-Signed.xml", FormRunner.Data("signer.crt")));
             }
         }
 
