@@ -165,8 +165,8 @@ namespace DigitalSignVerifier
         {
             // A ".pdf" ending, in any case, is replaced: "report.PDF" becomes "report-Signed.pdf".
             // Any other name gets "-Signed.pdf" added, so the output never overwrites the input.
-            string documentFileNameWithoutExt = Regex.Replace(textBoxDocument.Text, @"^(.*?)(\.pdf)?$", "$1-Signed.pdf", RegexOptions.IgnoreCase);
-            string result = ServerSideSign.signDocument("digitalSign.PDFDigitalSign", textBoxCertificate.Text, textBoxPwd.Text, textBoxAlias.Text, textBoxDocument.Text, documentFileNameWithoutExt);
+            string signedDocumentFileName = Regex.Replace(textBoxDocument.Text, @"^(.*?)(\.pdf)?$", "$1-Signed.pdf", RegexOptions.IgnoreCase);
+            string result = ServerSideSign.signDocument("digitalSign.PDFDigitalSign", textBoxCertificate.Text, textBoxPwd.Text, textBoxAlias.Text, textBoxDocument.Text, signedDocumentFileName);
             // Blank or whitespace-only means success. Trim is called directly, so signDocument has
             // to return a string and not null.
             if (result.Trim().Equals(string.Empty))
@@ -184,8 +184,8 @@ namespace DigitalSignVerifier
             // The plain-text signature goes to a separate file named after the whole document
             // path: "notes.txt" becomes "notes.txt.sign". The plain-text verify reads it back from
             // the Signature box.
-            String documentFileNameWithoutExt = textBoxDocument.Text + ".sign";
-            string result = ServerSideSign.signDocument("digitalSign.PlainTextDigitalSign", textBoxCertificate.Text, textBoxPwd.Text, textBoxAlias.Text, textBoxDocument.Text, documentFileNameWithoutExt);
+            String signedDocumentFileName = textBoxDocument.Text + ".sign";
+            string result = ServerSideSign.signDocument("digitalSign.PlainTextDigitalSign", textBoxCertificate.Text, textBoxPwd.Text, textBoxAlias.Text, textBoxDocument.Text, signedDocumentFileName);
 
             if (result.Trim().Equals(string.Empty))
             {
@@ -220,8 +220,8 @@ namespace DigitalSignVerifier
         {
             // Same rule as for PDF: "data.XML" becomes "data-Signed.xml", and any other name gets
             // "-Signed.xml" added.
-            string documentFileNameWithoutExt = Regex.Replace(textBoxDocument.Text, @"^(.*?)(\.xml)?$", "$1-Signed.xml", RegexOptions.IgnoreCase);
-            string result = ServerSideSign.signDocument("digitalSign.XMLDigitalSign", textBoxCertificate.Text, textBoxPwd.Text, textBoxAlias.Text, textBoxDocument.Text, documentFileNameWithoutExt);
+            string signedDocumentFileName = Regex.Replace(textBoxDocument.Text, @"^(.*?)(\.xml)?$", "$1-Signed.xml", RegexOptions.IgnoreCase);
+            string result = ServerSideSign.signDocument("digitalSign.XMLDigitalSign", textBoxCertificate.Text, textBoxPwd.Text, textBoxAlias.Text, textBoxDocument.Text, signedDocumentFileName);
             if (result.Trim().Equals(string.Empty))
             {
                 lblResult.Text = "Result: OK";
